@@ -839,7 +839,7 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
 
                     arData.Add(m_objResourceManager.GetString("srMessageFormat"));
                     // ReportType is cast straight to MessageFormatEnum for its description.
-                    arData.Add(PrimeWorks.CommonData.MessageFormat.GetDescription((PrimeWorks.CommonData.MessageFormat.MessageFormatEnum)m_intReportType, false));
+                    arData.Add(MessageFormat.GetDescription((MessageFormat.MessageFormatEnum)m_intReportType, false));
                     // The receive time row is left out when SMS receipt is off. The transmit rows
                     // are always shown.
                     if (m_blnSMSReceipt)
