@@ -582,9 +582,8 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
             {
                 // Convert.ToSingle uses the current culture and throws on text that is not a
                 // number, such as "2.11a". It compares as a float, so "2.2" counts as greater than
-                // 2.11, and "2.11" rounded to single precision may fall just below 2.11 in the
-                // double comparison.
-                if (Convert.ToSingle(this.SoftwareVersion) >= 2.11)
+                // 2.11, and "2.11" is compared with the same single-precision 2.11f.
+                if (Convert.ToSingle(this.SoftwareVersion) >= 2.11f)
                     return true;
             }
             return false;

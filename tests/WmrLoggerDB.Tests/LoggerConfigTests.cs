@@ -84,5 +84,18 @@ namespace WmrLoggerDB.Tests
 			Assert.Equal(1234, objChannelB.MeterFlowIndex);
 			Assert.Equal(1, ((XiLogWMRChannelConfig)objLoaded.Channels[0]).FlashFire);
 		}
+
+		[Theory]
+		[InlineData("2.11", true)]
+		[InlineData("2.2", true)]
+		[InlineData("2.1", false)]
+		[InlineData("", false)]
+		public void IsVersion2_11orGreaterFromTheSoftwareVersion(string a_strVersion, bool a_blnExpected)
+		{
+			XiLogWMRLoggerConfig objConfig = NewConfig();
+			objConfig.SoftwareVersion = a_strVersion;
+
+			Assert.Equal(a_blnExpected, objConfig.IsVersion2_11orGreater());
+		}
 	}
 }
