@@ -85,6 +85,63 @@ namespace WmrLoggerDB.Tests
 			Assert.Equal(1, ((XiLogWMRChannelConfig)objLoaded.Channels[0]).FlashFire);
 		}
 
+		[Fact]
+		public void LoadOfAnotherFamilyChangesNothing()
+		{
+			XiLogWMRLoggerConfig objConfig = NewConfig();
+			objConfig.HostNumber = "0123";
+			XmlDocument objDocument = new XmlDocument();
+			objDocument.LoadXml("<OtherLoggerConfig SiteName=\"Other\" HostNumber=\"999\"><Channel /></OtherLoggerConfig>");
+
+			objConfig.LoadXML(objDocument);
+
+			Assert.Equal("", objConfig.SiteName);
+			Assert.Equal("0123", objConfig.HostNumber);
+			Assert.Equal(2, objConfig.Channels.Count);
+		}
+
+		[Fact]
+		public void LoadOfCreditZeroKeepsTheOldCredit()
+		{
+			XiLogWMRLoggerConfig objLoaded = new XiLogWMRLoggerConfig();
+			objLoaded.Credit = 9;
+
+			objLoaded.LoadXML(NewConfig().SaveXML());
+
+			Assert.Equal(9, objLoaded.Credit);
+		}
+
+		[Fact]
+		public void LoadWithoutASectionKeepsItsValues()
+		{
+			XiLogWMRLoggerConfig objConfig = NewConfig();
+			objConfig.SyncGSM = true;
+			objConfig.HostNumber = "0123";
+			XmlDocument objDocument = objConfig.SaveXML();
+			XmlElement objRoot = objDocument.DocumentElement;
+			objRoot.RemoveChild(objRoot["NetworkSetup"]);
+			XiLogWMRLoggerConfig objLoaded = new XiLogWMRLoggerConfig();
+			objLoaded.Network = "7";
+
+			objLoaded.LoadXML(objDocument);
+
+			Assert.False(objLoaded.SyncGSM);
+			Assert.Equal("7", objLoaded.Network);
+			Assert.Equal("0123", objLoaded.HostNumber);
+		}
+
+		[Fact]
+		public void WmrChannelLoggingFunctionTakesAZeroInterval()
+		{
+			XiLogWMRLoggerConfig objConfig = NewConfig();
+			XiLogWMRChannelConfig objChannel = (XiLogWMRChannelConfig)objConfig.Channels[0];
+			Assert.IsType<XiLogWMRLoggingFunctionConfig>(objChannel.LoggingFunction);
+
+			objChannel.LoggingFunction.Interval = 0;
+
+			Assert.Equal(0, ((XiLogWMRChannelConfig)Reload(objConfig).Channels[0]).LoggingFunction.Interval);
+		}
+
 		[Theory]
 		[InlineData("2.11", true)]
 		[InlineData("2.2", true)]
