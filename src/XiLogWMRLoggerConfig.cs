@@ -580,10 +580,10 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
             // A null or empty version is treated as older than 2.11.
             if (!string.IsNullOrEmpty(this.SoftwareVersion))
             {
-                // Convert.ToSingle uses the current culture and throws on text that is not a
-                // number, such as "2.11a". It compares as a float, so "2.2" counts as greater than
-                // 2.11, and "2.11" is compared with the same single-precision 2.11f.
-                if (Convert.ToSingle(this.SoftwareVersion) >= 2.11f)
+                // The version is compared part by part, whatever the culture, so "2.2" is older
+                // than 2.11; the added ".0" lets a plain "3" parse. Text that is not a version,
+                // such as "2.11a", throws.
+                if (Version.Parse(this.SoftwareVersion + ".0") >= new Version(2, 11))
                     return true;
             }
             return false;

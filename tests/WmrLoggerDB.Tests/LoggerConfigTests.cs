@@ -144,8 +144,8 @@ namespace WmrLoggerDB.Tests
 
 		[Theory]
 		[InlineData("2.11", true)]
-		[InlineData("2.2", true)]
-		[InlineData("2.1", false)]
+		[InlineData("2.2", false)]
+		[InlineData("3", true)]
 		[InlineData("", false)]
 		public void IsVersion2_11orGreaterFromTheSoftwareVersion(string a_strVersion, bool a_blnExpected)
 		{
