@@ -23,7 +23,7 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         /// true.
         /// </summary>
         private int m_intFlashFire = 1;
-        private double m_intPIR;
+        private double m_dblPIR;
         private float m_fltFRM;
         private long m_intMeterFlowIndex;
 
@@ -60,11 +60,11 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         {
             get
             {
-                return m_intPIR;
+                return m_dblPIR;
             }
             set
             {
-                m_intPIR = value;
+                m_dblPIR = value;
             }
         }
 

@@ -27,8 +27,8 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         /// 10:00, transmit at 07:00, and the minimum flow window at 02:00. Only the time part is
         /// saved.
         /// </summary>
-        private DateTime m_strMessageReceiveTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 10, 0, 0, 0);
-        private DateTime m_strMessageTransmitTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 7, 0, 0, 0);
+        private DateTime m_dtMessageReceiveTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 10, 0, 0, 0);
+        private DateTime m_dtMessageTransmitTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 7, 0, 0, 0);
         private int m_intPeriod = 1;
         private int m_intDay = 5;
         private int m_intSensorType = 0;
@@ -36,7 +36,7 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         private int m_intFlowTotalUnits = 0;
         private int m_intFlowRateUnits = 0;
         private int m_intReportType = 1;
-        private DateTime m_strMinFlowRateWindow = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 2, 0, 0, 0);
+        private DateTime m_dtMinFlowRateWindow = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 2, 0, 0, 0);
         private bool m_blnSMSReceipt = true;
         /// <summary>
         /// Network is a string code, and "0" is the default used when no network setup is loaded.
@@ -44,9 +44,9 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         private string m_strNetwork = "0";
         private bool m_blnSyncGSM;
         /// <summary>
-        /// Holds minutes, even though the name says bool.
+        /// The GSM time offset from GMT, in minutes.
         /// </summary>
-        private int m_blnGMTOffset;
+        private int m_intGMTOffset;
         private bool m_blnXMS;
         private bool m_blnEnableHighAlarmA;
         private bool m_blnEnableLowAlarmA;
@@ -61,7 +61,7 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         private string m_CableCutAlarmText = "";
         private string m_DoorAlarmText = "";
         private string m_CommisionModeAlarmText = "";
-        private bool m_blnCMOM;
+        private bool m_blnCommissioningModeOn;
 
         #region Properties
 
@@ -69,12 +69,12 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         {
             get
             {
-                return m_blnCMOM;
+                return m_blnCommissioningModeOn;
             }
 
             set
             {
-                m_blnCMOM = value;
+                m_blnCommissioningModeOn = value;
             }
         }
 
@@ -97,11 +97,11 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         {
             get
             {
-                return m_blnGMTOffset;
+                return m_intGMTOffset;
             }
             set
             {
-                m_blnGMTOffset = value;
+                m_intGMTOffset = value;
             }
         }
 
@@ -225,11 +225,11 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         {
             get
             {
-                return m_strMessageReceiveTime;
+                return m_dtMessageReceiveTime;
             }
             set
             {
-                m_strMessageReceiveTime = value;
+                m_dtMessageReceiveTime = value;
             }
         }
 
@@ -255,11 +255,11 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         {
             get
             {
-                return m_strMessageTransmitTime;
+                return m_dtMessageTransmitTime;
             }
             set
             {
-                m_strMessageTransmitTime = value;
+                m_dtMessageTransmitTime = value;
             }
         }
 
@@ -375,11 +375,11 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
         {
             get
             {
-                return m_strMinFlowRateWindow;
+                return m_dtMinFlowRateWindow;
             }
             set
             {
-                m_strMinFlowRateWindow = value;
+                m_dtMinFlowRateWindow = value;
             }
         }
 
@@ -844,16 +844,16 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
                     if (m_blnSMSReceipt)
                     {
                         arData.Add(m_objResourceManager.GetString("srSMSReceiptTime"));
-                        arData.Add(m_strMessageReceiveTime.ToString("HH:mm"));
+                        arData.Add(m_dtMessageReceiveTime.ToString("HH:mm"));
                     }
                     arData.Add(m_objResourceManager.GetString("srSMSTransmitTime"));
-                    arData.Add(m_strMessageTransmitTime.ToString("HH:mm"));
+                    arData.Add(m_dtMessageTransmitTime.ToString("HH:mm"));
                     arData.Add(m_objResourceManager.GetString("srSMSTransmitStart"));
                     arData.Add(m_intDay.ToString());
                     arData.Add(m_objResourceManager.GetString("srSMSTransmitPeriod"));
                     arData.Add(m_intPeriod.ToString());
                     arData.Add(m_objResourceManager.GetString("srMinNightFlowWindow"));
-                    arData.Add(m_strMinFlowRateWindow.ToString("HH:mm"));
+                    arData.Add(m_dtMinFlowRateWindow.ToString("HH:mm"));
 
                     blnRetVal = true;
                     break;
