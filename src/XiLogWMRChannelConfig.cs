@@ -143,17 +143,17 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
 
             // GetElementsByTagName searches all descendants, so only the first WMRChannel found is
             // used and any others are ignored.
-            XmlNodeList objChannelConfigNodeList2 = objChannelConfigNode.GetElementsByTagName("WMRChannel");
+            XmlNodeList objChannelConfigNodeList = objChannelConfigNode.GetElementsByTagName("WMRChannel");
             // If WMRChannel is absent, the four values keep their current or default values, and
             // the base result is still returned.
-            if (objChannelConfigNodeList2.Count > 0)
+            if (objChannelConfigNodeList.Count > 0)
             {
-                FlashFire = PrimeWorks.CommonData.LoggerConfig.GetXMLAttributeInt(objChannelConfigNodeList2[0], "FlashFire", "");
-                PIR = PrimeWorks.CommonData.LoggerConfig.GetXMLAttributeDouble(objChannelConfigNodeList2[0], "PIR", "");
-                FRM = PrimeWorks.CommonData.LoggerConfig.GetXMLAttributeFloat(objChannelConfigNodeList2[0], "FRM", "");
+                FlashFire = PrimeWorks.CommonData.LoggerConfig.GetXMLAttributeInt(objChannelConfigNodeList[0], "FlashFire", "");
+                PIR = PrimeWorks.CommonData.LoggerConfig.GetXMLAttributeDouble(objChannelConfigNodeList[0], "PIR", "");
+                FRM = PrimeWorks.CommonData.LoggerConfig.GetXMLAttributeFloat(objChannelConfigNodeList[0], "FRM", "");
                 // MeterFlowIndex is read as a double and cast to long, so any fraction is cut off,
                 // for example 1234.9 gives 1234.
-                MeterFlowIndex = (long)PrimeWorks.CommonData.LoggerConfig.GetXMLAttributeDouble(objChannelConfigNodeList2[0], "MeterFlowIndex", "");
+                MeterFlowIndex = (long)PrimeWorks.CommonData.LoggerConfig.GetXMLAttributeDouble(objChannelConfigNodeList[0], "MeterFlowIndex", "");
             }
 
             return blnRetVal;

@@ -693,75 +693,74 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
                 // The Credit setter drops zero or negative values, so the previous credit is kept.
                 Credit = GetXMLAttributeInt(objLoggerConfigNode, "Credit", "");
 
-                XmlNodeList objLoggerConfigNodeList2 = objLoggerConfigNode.GetElementsByTagName("MessageTimes");
+                XmlNodeList objLoggerConfigNodeList = objLoggerConfigNode.GetElementsByTagName("MessageTimes");
 
-                if (objLoggerConfigNodeList2.Count > 0)
+                if (objLoggerConfigNodeList.Count > 0)
                 {
-                    string strMessageReceiveTime = GetXMLAttributeString(objLoggerConfigNodeList2[0], "MessageReceiveTime", "");
+                    string strMessageReceiveTime = GetXMLAttributeString(objLoggerConfigNodeList[0], "MessageReceiveTime", "");
                     // DateTime.Parse throws FormatException on an empty or missing attribute, so a
                     // MessageTimes element without MessageReceiveTime aborts the load partway
                     // through.
                     MessageReceiveTime = DateTime.Parse(strMessageReceiveTime);
-                    EnableSMSReceipt = GetXMLAttributeBoolean(objLoggerConfigNodeList2[0], "EnableSMSReceipt", "");
-                    string strMessageTransmitTime = GetXMLAttributeString(objLoggerConfigNodeList2[0], "MessageTransmitTime", "");
+                    EnableSMSReceipt = GetXMLAttributeBoolean(objLoggerConfigNodeList[0], "EnableSMSReceipt", "");
+                    string strMessageTransmitTime = GetXMLAttributeString(objLoggerConfigNodeList[0], "MessageTransmitTime", "");
                     // This throws as above if MessageTransmitTime is missing. Any fields already
                     // set stay set.
                     MessageTransmitTime = DateTime.Parse(strMessageTransmitTime);
-                    Period = GetXMLAttributeInt(objLoggerConfigNodeList2[0], "Period", "");
-                    Day = GetXMLAttributeInt(objLoggerConfigNodeList2[0], "Day", "");
+                    Period = GetXMLAttributeInt(objLoggerConfigNodeList[0], "Period", "");
+                    Day = GetXMLAttributeInt(objLoggerConfigNodeList[0], "Day", "");
                 }
                 
                 // Each child section is optional. A missing section keeps its current values.
-                objLoggerConfigNodeList2 = objLoggerConfigNode.GetElementsByTagName("NetworkSetup");
+                objLoggerConfigNodeList = objLoggerConfigNode.GetElementsByTagName("NetworkSetup");
 
-                if (objLoggerConfigNodeList2.Count > 0)
+                if (objLoggerConfigNodeList.Count > 0)
                 {
-                    SyncGSM = GetXMLAttributeBoolean(objLoggerConfigNodeList2[0], "SyncGSM", "");
-                    GMTOffset = GetXMLAttributeInt(objLoggerConfigNodeList2[0], "GMTOffset", "");
-                    useXMS = GetXMLAttributeBoolean(objLoggerConfigNodeList2[0], "XMS", "");
-                    string strNetwork = GetXMLAttributeString(objLoggerConfigNodeList2[0], "Network", "");
-                    Network = strNetwork;
+                    SyncGSM = GetXMLAttributeBoolean(objLoggerConfigNodeList[0], "SyncGSM", "");
+                    GMTOffset = GetXMLAttributeInt(objLoggerConfigNodeList[0], "GMTOffset", "");
+                    useXMS = GetXMLAttributeBoolean(objLoggerConfigNodeList[0], "XMS", "");
+                    Network = GetXMLAttributeString(objLoggerConfigNodeList[0], "Network", "");
                 }
 
-                objLoggerConfigNodeList2 = objLoggerConfigNode.GetElementsByTagName("EventThresholds");
+                objLoggerConfigNodeList = objLoggerConfigNode.GetElementsByTagName("EventThresholds");
 
-                if (objLoggerConfigNodeList2.Count > 0)
+                if (objLoggerConfigNodeList.Count > 0)
                 {
-                    HighAlarmA = GetXMLAttributeFloat(objLoggerConfigNodeList2[0], "HighA", "");
-                    EnableHighAlarmA = GetXMLAttributeBoolean(objLoggerConfigNodeList2[0], "EnableHighA", "");
-                    LowAlarmA = GetXMLAttributeFloat(objLoggerConfigNodeList2[0], "LowA", "");
-                    EnableLowAlarmA = GetXMLAttributeBoolean(objLoggerConfigNodeList2[0], "EnableLowA", "");
-                    HighAlarmB = GetXMLAttributeFloat(objLoggerConfigNodeList2[0], "HighB", "");
-                    EnableHighAlarmB = GetXMLAttributeBoolean(objLoggerConfigNodeList2[0], "EnableHighB", "");
-                    LowAlarmB = GetXMLAttributeFloat(objLoggerConfigNodeList2[0], "LowB", "");
-                    EnableLowAlarmB = GetXMLAttributeBoolean(objLoggerConfigNodeList2[0], "EnableLowB", "");
+                    HighAlarmA = GetXMLAttributeFloat(objLoggerConfigNodeList[0], "HighA", "");
+                    EnableHighAlarmA = GetXMLAttributeBoolean(objLoggerConfigNodeList[0], "EnableHighA", "");
+                    LowAlarmA = GetXMLAttributeFloat(objLoggerConfigNodeList[0], "LowA", "");
+                    EnableLowAlarmA = GetXMLAttributeBoolean(objLoggerConfigNodeList[0], "EnableLowA", "");
+                    HighAlarmB = GetXMLAttributeFloat(objLoggerConfigNodeList[0], "HighB", "");
+                    EnableHighAlarmB = GetXMLAttributeBoolean(objLoggerConfigNodeList[0], "EnableHighB", "");
+                    LowAlarmB = GetXMLAttributeFloat(objLoggerConfigNodeList[0], "LowB", "");
+                    EnableLowAlarmB = GetXMLAttributeBoolean(objLoggerConfigNodeList[0], "EnableLowB", "");
                 }
 
-                objLoggerConfigNodeList2 = objLoggerConfigNode.GetElementsByTagName("ChannelDetails");
+                objLoggerConfigNodeList = objLoggerConfigNode.GetElementsByTagName("ChannelDetails");
 
-                if (objLoggerConfigNodeList2.Count > 0)
+                if (objLoggerConfigNodeList.Count > 0)
                 {
-                    SensorType = GetXMLAttributeInt(objLoggerConfigNodeList2[0], "SensorType", "");
-                    SMSReportFlag = GetXMLAttributeInt(objLoggerConfigNodeList2[0], "SMSReportFlag", "");
-                    FlowTotalUnits = GetXMLAttributeInt(objLoggerConfigNodeList2[0], "FlowTotalUnits", "");
-                    FlowRateUnits = GetXMLAttributeInt(objLoggerConfigNodeList2[0], "FlowRateUnits", "");
-                    ReportType = GetXMLAttributeInt(objLoggerConfigNodeList2[0], "ReportType", "");
-                    string strMinFlowRateWindow = GetXMLAttributeString(objLoggerConfigNodeList2[0], "MinFlowRateWindow", "");
+                    SensorType = GetXMLAttributeInt(objLoggerConfigNodeList[0], "SensorType", "");
+                    SMSReportFlag = GetXMLAttributeInt(objLoggerConfigNodeList[0], "SMSReportFlag", "");
+                    FlowTotalUnits = GetXMLAttributeInt(objLoggerConfigNodeList[0], "FlowTotalUnits", "");
+                    FlowRateUnits = GetXMLAttributeInt(objLoggerConfigNodeList[0], "FlowRateUnits", "");
+                    ReportType = GetXMLAttributeInt(objLoggerConfigNodeList[0], "ReportType", "");
+                    string strMinFlowRateWindow = GetXMLAttributeString(objLoggerConfigNodeList[0], "MinFlowRateWindow", "");
                     // This throws if MinFlowRateWindow is missing or unparsable in the current
                     // culture.
                     MinFlowRateWindow = DateTime.Parse(strMinFlowRateWindow);
                 }
 
-                objLoggerConfigNodeList2 = objLoggerConfigNode.GetElementsByTagName("AlarmDetails");
+                objLoggerConfigNodeList = objLoggerConfigNode.GetElementsByTagName("AlarmDetails");
 
-                if (objLoggerConfigNodeList2.Count > 0)
+                if (objLoggerConfigNodeList.Count > 0)
                 {
                     // Values are read from the first AlarmDetails element found anywhere below the
                     // node.
-                    CableCutAlarmTrigger = GetXMLAttributeByte(objLoggerConfigNodeList2[0], "CableCutAlarmTrigger", "");
-                    CableCutAlarmText = GetXMLAttributeString(objLoggerConfigNodeList2[0], "CableCutAlarmText", "");
-                    DoorAlarmText = GetXMLAttributeString(objLoggerConfigNodeList2[0], "DoorAlarmText", "");
-                    CommisionModeAlarmText = GetXMLAttributeString(objLoggerConfigNodeList2[0], "CommisionModeAlarmText", "");
+                    CableCutAlarmTrigger = GetXMLAttributeByte(objLoggerConfigNodeList[0], "CableCutAlarmTrigger", "");
+                    CableCutAlarmText = GetXMLAttributeString(objLoggerConfigNodeList[0], "CableCutAlarmText", "");
+                    DoorAlarmText = GetXMLAttributeString(objLoggerConfigNodeList[0], "DoorAlarmText", "");
+                    CommisionModeAlarmText = GetXMLAttributeString(objLoggerConfigNodeList[0], "CommisionModeAlarmText", "");
                 }
                    
             }
