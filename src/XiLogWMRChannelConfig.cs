@@ -198,17 +198,15 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
                 case "getreportcontrols":
                     arData.Add(m_objResourceManager.GetString("srFlashFire"));
                     // Any non-zero FlashFire is shown as true, for example 2 gives "True".
-                    arData.Add(string.Format("{0}", FlashFire == 0 ? false.ToString() : true.ToString()));
+                    arData.Add((FlashFire != 0).ToString());
                     arData.Add(m_objResourceManager.GetString("srPIR"));
                     // Under the PIR label, the value shown is GetFCal of FRM in the logger's flow
-                    // rate units, to two decimals, followed by the litres-per-pulse text. The
-                    // trailing true has no placeholder and is not printed.
+                    // rate units, to two decimals, followed by the litres-per-pulse text.
                     arData.Add(string.Format("{0} {1}",
                         XiLogWmrCalculations.GetFCal(FRM, objDataUnits).ToString("F2"),
-                        m_objResourceManager.GetString("srLitresPulses"),
-                        true));
+                        m_objResourceManager.GetString("srLitresPulses")));
                     arData.Add(m_objResourceManager.GetString("srMeterFlowIndex"));
-                    arData.Add(string.Format("{0}", MeterFlowIndex.ToString()));
+                    arData.Add(MeterFlowIndex.ToString());
                     // Returns true once the rows are added, whatever the base returned.
                     blnRetVal = true;
                     break;
