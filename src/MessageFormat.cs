@@ -123,14 +123,14 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
 		/// <summary>
 		/// Returns the description of the specified MessageFormatEnum type.
 		/// </summary>
-		/// <param name="a_enDataUnits">Message format to get.</param>
+		/// <param name="a_enMessageFormat">Message format to get.</param>
 		/// <param name="a_blnLongDescription">If a longer version of the description should be returned.</param>
 		/// <returns>Description of the message format.</returns>
-		public static string GetDescription(MessageFormatEnum a_enDataUnits, bool a_blnLongDescription)
+		public static string GetDescription(MessageFormatEnum a_enMessageFormat, bool a_blnLongDescription)
 		{
 			string strDesctiption = "";
 			// An undefined enum value matches no case and returns the empty string.
-			switch (a_enDataUnits)
+			switch (a_enMessageFormat)
 			{
 				case (MessageFormatEnum.TypeOne):
 					// Each format has a short key and a key with a "Long" suffix, and a new format

@@ -78,9 +78,9 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
 
 
 		/// <summary>
-		/// Constructor method, sets data unit type.
+		/// Constructor method, sets sensor type.
 		/// </summary>
-		/// <param name="a_enSensorEnum">Data unit type enumeration.</param>
+		/// <param name="a_enSensorEnum">Sensor type enumeration.</param>
 		public WmrSensorType(SensorEnum a_enSensorEnum)
 		{
 			m_enSensorEnum = a_enSensorEnum;
@@ -105,13 +105,13 @@ namespace Valmebex.Logger.XiLog.Wmr.DB
 		/// <summary>
 		/// Returns the description of the specified SensorEnum type.
 		/// </summary>
-		/// <param name="a_enDataUnits">Data type to get description of.</param>
-		/// <returns>Description of the data type.</returns>
-		public static string GetDescription(SensorEnum a_enDataUnits)
+		/// <param name="a_enSensor">Sensor type to get description of.</param>
+		/// <returns>Description of the sensor type.</returns>
+		public static string GetDescription(SensorEnum a_enSensor)
 		{
 			string strDesctiption = "";
 			// An undefined sensor value returns the empty string.
-			switch (a_enDataUnits)
+			switch (a_enSensor)
 			{
 				case (SensorEnum.NoLogging):
 					strDesctiption = resourceManager.GetString("srNoLogging");
